@@ -1,0 +1,7 @@
+namespace Reliable.CrossCuttingServices.Json
+{
+    public interface IJsonDeserializer
+    {
+        T DeserializeObject<T>(string json);
+    }
+}

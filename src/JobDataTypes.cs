@@ -1,0 +1,10 @@
+namespace Reliable.DataPersistence
+{
+    /// <summary>
+    /// Values of the JobData table's Type column.
+    /// </summary>
+    public enum JobDataTypes
+    {
+        Decimals
+    }
+}
