@@ -79,7 +79,7 @@ namespace Reliable.DataPersistence.UnitDecimals.Tests
             Assert.Single(this.GetDecimalsConfig(7));
         }
 
-        public void Log(Exception exception)
+        void IExceptionLogger.Log(Exception exception)
         {
             this.logged.Add(exception);
         }
