@@ -64,7 +64,7 @@ namespace Reliable.DataPersistence.UnitDecimals
         /// </summary>
         public IDictionary<EngineeringUnit, int> GetDecimalsConfig(int siteId)
         {
-            var unitDecimals = null as Dictionary<EngineeringUnit, int>;
+            Dictionary<EngineeringUnit, int> unitDecimals = null;
 
             var decimalsConfigJSONBlob = this.GetDecimalsConfigJSONBlob(siteId);
             if (this.TryParseConfiguration(decimalsConfigJSONBlob, out var decimalsConfig))
